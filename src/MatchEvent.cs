@@ -1,0 +1,5 @@
+/// <summary>
+/// Base for everything stored in MatchEventLog.
+/// </summary>
+public class MatchEvent {
+}
