@@ -118,6 +118,7 @@ public class DraftScreen : MenuScreen
 			
 			//Set attack
 			getCurrentPlayer().GetComponent<PlayerAttack>().attack1Name = moves[position].moveName;
+			DraftSettings.allMoves[getCurrentPlayer().GetComponent<PlayerName>().number].move1 = moves[position].moveName;
 				
 			//Move to next player
 			if(GameSettings.experimentalFeature3)
@@ -140,6 +141,7 @@ public class DraftScreen : MenuScreen
 			
 			//Set attack
 			getCurrentPlayer().GetComponent<PlayerAttack>().attack2Name = moves[position].moveName;
+			DraftSettings.allMoves[getCurrentPlayer().GetComponent<PlayerName>().number].move2 = moves[position].moveName;
 			
 			//Move to next player
 			if(GameSettings.experimentalFeature3)

@@ -21,6 +21,7 @@ public class InputSystem : MonoBehaviour
     /// grows unless GeneratePlayerControls clears a player's entries.
     /// </summary>
     public List<XInputSource> XInputs = new List<XInputSource>();
+    private Dictionary<PlayerIndex, List<XInputSource>> playerSources = new Dictionary<PlayerIndex, List<XInputSource>>();
 
     void Start()
     {
@@ -113,18 +114,12 @@ public class InputSystem : MonoBehaviour
     /// </summary>
     public void GeneratePlayerControls(PlayerIndex currentPlayer, int stickSetup, bool leftTapUp, bool leftTapDown, bool rightTapUp, bool rightTapDown, bool restrictSensitivity, bool triggersAttack)
     {
-        // Drops this player's old sources so that the replaced ones stop being updated; shared
-        // menu sources for the same pad are dropped too, so after a rebuild the shared menu
-        // actions stop responding to this pad.
-        for (int i = 0; i < XInputs.Count; i++)
-        {
-            if (XInputs[i].Number == currentPlayer)
-            {
-                XInputs.RemoveAt(i);
-                // Steps back so the element shifted into slot i is also checked after RemoveAt.
-                i--;
-            }
-        }
+        // Drops the sources of this player's last build so that the replaced ones stop being
+        // updated; the shared menu sources for the same pad stay.
+        if (playerSources.ContainsKey(currentPlayer))
+            foreach (XInputSource x in playerSources[currentPlayer])
+                XInputs.Remove(x);
+        int firstSource = XInputs.Count;
 
 
         string playerPrefix = string.Empty;
@@ -295,6 +290,7 @@ public class InputSystem : MonoBehaviour
             default:
                 break;
         }
+        playerSources[currentPlayer] = XInputs.GetRange(firstSource, XInputs.Count - firstSource);
     }
 
     /// <summary>

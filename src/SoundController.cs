@@ -16,7 +16,7 @@ public class SoundController : MonoBehaviour {
 		audio.PlayOneShot(spawn);
 	}
 
-	void Destroy() {
+	void OnDestroy() {
 		audio.PlayOneShot(die);
 	}
 

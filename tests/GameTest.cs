@@ -20,6 +20,8 @@ public abstract class GameTest
 		Engine.Reset(systemGlobals);
 		GamePad.Reset();
 		if (systemGlobals == null) systemGlobals = Scene.SystemGlobals();
+		else foreach (PlayerIndex pad in Enum.GetValues(typeof(PlayerIndex)))
+			systemGlobals.GetComponent<InputSystem>().GeneratePlayerControls(pad, 1, false, true, false, false, false, false);
 		GameSettings.p1 = GameSettings.p2 = GameSettings.p3 = GameSettings.p4 = false;
 		GameSettings.allowDuplicates = GameSettings.experimentalFeature1 = GameSettings.experimentalFeature3 = false;
 		GameSettings.experimentalFeature2 = true;
@@ -39,6 +41,13 @@ public abstract class GameTest
 	protected static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++) Engine.Frame(Dt);
+	}
+
+	protected static GUIText[] Lines(int count)
+	{
+		GUIText[] lines = new GUIText[count];
+		for (int i = 0; i < count; i++) lines[i] = new GameObject("Line " + i).AddComponent<GUIText>();
+		return lines;
 	}
 
 	/// <summary>Holds the buttons on the pad for one frame, then lets go for one.</summary>
