@@ -258,6 +258,9 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
+		/// <summary>The direct child with that name, or null.</summary>
+		public Transform Find(string name) { return children.Find(child => child.name == name); }
+
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 
