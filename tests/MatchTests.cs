@@ -2,7 +2,8 @@ using UnityEngine;
 using XInputDotNetPure;
 using Xunit;
 
-public class MatchTests : GameTest
+/// <summary>A match level: the helpers the match and attack tests share.</summary>
+public abstract class MatchTest : GameTest
 {
 	protected GameObject p1, p2;
 
@@ -31,7 +32,10 @@ public class MatchTests : GameTest
 	}
 
 	protected static T Get<T>(GameObject player) where T : Component { return player.GetComponent<T>(); }
+}
 
+public class MatchTests : MatchTest
+{
 	[Fact]
 	public void PlayerRunsTowardTheStickTargetAndTurns()
 	{
