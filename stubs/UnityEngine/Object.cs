@@ -258,6 +258,8 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
+		public int childCount { get { return children.Count; } }
+
 		/// <summary>The direct child with that name, or null.</summary>
 		public Transform Find(string name) { return children.Find(child => child.name == name); }
 
