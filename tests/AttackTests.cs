@@ -275,6 +275,15 @@ public class AttackTests : MatchTest
 	public void DodgeballIsThrownOnceAndPickedUpIntoAnEmptyFirstSlot()
 	{
 		Match("Dodgeball");
+		DodgeballController arena = new GameObject("Arena").AddComponent<DodgeballController>();
+		arena.player1 = p1;
+		arena.player2 = p2;
+		arena.player3 = arena.player4 = new GameObject("Empty Seat");
+		arena.player3.SetActive(false);
+		p2.SetActive(false);
+		Step();
+		Assert.True(p2.activeSelf);
+		Assert.False(arena.player3.activeSelf);
 		Press("A");
 		DodgeballBehavior ball = Assert.Single(Spawned<DodgeballBehavior>());
 		Assert.Equal(new Vector3(-15, 0, 0), ball.GetComponent<LinearMotionController>().velocity);
