@@ -45,7 +45,8 @@ namespace UnityEngine
 			}
 			Each("Update");
 			foreach (Coroutine coroutine in coroutines.ToArray())
-				if (coroutine.startFrame < frame && Time.time >= coroutine.resumeAt && coroutine.owner.gameObject.activeInHierarchy
+				if (coroutine.owner.destroyed) coroutines.Remove(coroutine);
+				else if (coroutine.startFrame < frame && Time.time >= coroutine.resumeAt && coroutine.owner.gameObject.activeInHierarchy
 					&& !Step(coroutine)) coroutines.Remove(coroutine);
 			Each("LateUpdate");
 			GUILayout.labels.Clear();
@@ -69,7 +70,11 @@ namespace UnityEngine
 			List<GameObject> kept = new List<GameObject>();
 			foreach (GameObject go in keep) if (go != null) Hierarchy(go, kept);
 			foreach (GameObject go in objects)
-				if (!kept.Contains(go)) foreach (Component c in go.components) { c.destroyed = true; go.destroyed = true; }
+				if (!kept.Contains(go))
+				{
+					go.destroyed = true;
+					foreach (Component c in go.components) c.destroyed = true;
+				}
 			objects.RemoveAll(go => !kept.Contains(go));
 			components.RemoveAll(c => !kept.Contains(c.gameObject));
 			coroutines.RemoveAll(c => !kept.Contains(c.owner.gameObject));
