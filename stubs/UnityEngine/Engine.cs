@@ -40,7 +40,7 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 			{
 				Rigidbody body = c as Rigidbody;
-				if (body != null && !body.destroyed && body.gameObject.activeInHierarchy)
+				if (body != null && !body.destroyed && body.gameObject.activeInHierarchy && !body.gameObject.asset)
 					body.transform.position += body.velocity * deltaTime;
 			}
 			Each("Update");
