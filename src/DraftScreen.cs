@@ -118,7 +118,6 @@ public class DraftScreen : MenuScreen
 			
 			//Set attack
 			getCurrentPlayer().GetComponent<PlayerAttack>().attack1Name = moves[position].moveName;
-			DraftSettings.allMoves[getCurrentPlayer().GetComponent<PlayerName>().number].move1 = moves[position].moveName;
 				
 			//Move to next player
 			if(GameSettings.experimentalFeature3)
@@ -141,7 +140,6 @@ public class DraftScreen : MenuScreen
 			
 			//Set attack
 			getCurrentPlayer().GetComponent<PlayerAttack>().attack2Name = moves[position].moveName;
-			DraftSettings.allMoves[getCurrentPlayer().GetComponent<PlayerName>().number].move2 = moves[position].moveName;
 			
 			//Move to next player
 			if(GameSettings.experimentalFeature3)
@@ -161,16 +159,28 @@ public class DraftScreen : MenuScreen
 			(!GameSettings.p4 || (player4.GetComponent<PlayerAttack>().attack1Name != "NONE" && player4.GetComponent<PlayerAttack>().attack2Name != "NONE"))))
 		{
 			if(GameSettings.p1)
-				player1.SetActive(true);
+				switchOn(player1);
 			if(GameSettings.p2)
-				player2.SetActive(true);
+				switchOn(player2);
 			if(GameSettings.p3)
-				player3.SetActive(true);
+				switchOn(player3);
 			if(GameSettings.p4)
-				player4.SetActive(true);
+				switchOn(player4);
 			// Deactivating this object stops further Updates of the draft.
 			gameObject.SetActive(false);
 		}
+	}
+	
+	/// <summary>
+	/// Hands the player's picks over to DraftSettings.allMoves, which PlayerAttack.Start reads, then
+	/// switches the player on.
+	/// </summary>
+	private void switchOn(GameObject player)
+	{
+		PlayerMoves picks = DraftSettings.allMoves[player.GetComponent<PlayerName>().number];
+		picks.move1 = player.GetComponent<PlayerAttack>().attack1Name;
+		picks.move2 = player.GetComponent<PlayerAttack>().attack2Name;
+		player.SetActive(true);
 	}
 	
 	private void randomizePlayer()
@@ -342,6 +352,7 @@ public class DraftScreen : MenuScreen
 						}
 						break;
 				}
+			RumbleCurrentPlayer.SetActivePlayer(playerNumber);
 		}
 	}
 	

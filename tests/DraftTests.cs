@@ -206,6 +206,21 @@ public class DraftTests : GameTest
 		Assert.Equal("Blink", secondPlayer.GetComponent<PlayerAttack>().attack2Name);
 	}
 
+	[Fact]
+	public void HoldingStartFightsWithThisDraftsPicksOnly()
+	{
+		foreach (PlayerMoves moves in DraftSettings.allMoves.Values) moves.move1 = moves.move2 = "Bomb";
+		DraftScreen screen = InLevelDraft(2);
+		PlayerIndex first = Current(screen);
+		Tap(first, "A");
+		Scene.Pad(PlayerIndex.One, "Start");
+		Scene.Pad(PlayerIndex.Two, "Start");
+		Frames(2);
+		PlayerAttack picker = (first == PlayerIndex.One ? screen.player1 : screen.player2).GetComponent<PlayerAttack>();
+		PlayerAttack other = (first == PlayerIndex.One ? screen.player2 : screen.player1).GetComponent<PlayerAttack>();
+		Assert.Equal(new[] { "LineShot", "NONE", "NONE", "NONE" }, new[] { picker.attack1Name, picker.attack2Name, other.attack1Name, other.attack2Name });
+	}
+
 	/// <summary>Every turn, the current player picks the first move into their first empty slot.</summary>
 	List<PlayerIndex> PickOrder(DraftScreen screen, int turns)
 	{
@@ -213,6 +228,7 @@ public class DraftTests : GameTest
 		for (int i = 0; i < turns; i++)
 		{
 			PlayerIndex pad = Current(screen);
+			Assert.Equal(new[] { 0.3f, 0.1f }, GamePad.GetVibration(pad));
 			order.Add(pad);
 			GameObject player = new[] { screen.player1, screen.player2, screen.player3, screen.player4 }[(int)pad];
 			Tap(pad, player.GetComponent<PlayerAttack>().attack1Name == "NONE" ? "A" : "B");
