@@ -18,6 +18,8 @@ public class DamageOnHitBehavior : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other){
+		if (!this.enabled)
+			return;
 		if (!ignoreByObject.Contains(other)) {	
 			PlayerHealth health = other.GetComponent<PlayerHealth>();
 			// Players already at zero health are skipped, so each death is reported once. Any

@@ -46,6 +46,7 @@ public class DodgeballMissile : Attack {
 		clone.GetComponent<DamageOnHitBehavior>().damage = 1000;
 		clone.GetComponent<DamageOnHitBehavior>().ignoreByObject.Add(this.collider);
 		clone.GetComponent<DodgeballBehavior>().ignoreByObject.Add(this.collider);
+		clone.GetComponent<MissileHost>().host = GetComponent<PlayerName>().number;
 		// The ball takes the thrower's colour.
 		clone.renderer.material.color = this.renderer.material.color;
 

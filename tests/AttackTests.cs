@@ -297,10 +297,22 @@ public class AttackTests : MatchTest
 		Assert.False(ball.GetComponent<LinearMotionController>().enabled);
 		Get<PlayerAttack>(p2).attack1Name = "LineShot";
 		ball.SendMessage("OnTriggerEnter", p2.collider);
-		ball.SendMessage("OnTriggerEnter", p1.collider);
+		Get<PlayerAttack>(p2).attack1Name = "NONE";
+		ball.SendMessage("OnTriggerEnter", p2.collider);
 		Step();
-		Assert.Equal("Dodgeball", Get<PlayerAttack>(p1).attack1Name);
+		Assert.Equal("Dodgeball", Get<PlayerAttack>(p2).attack1Name);
+		Assert.Equal(100, Health(p2));
 		Assert.True(ball == null);
+	}
+
+	[Fact]
+	public void DodgeballKillIsCreditedToTheThrower()
+	{
+		Match("Dodgeball");
+		Scene.Pad(PlayerIndex.Two, "A");
+		Step();
+		Assert.Single(Spawned<DodgeballBehavior>()).SendMessage("OnTriggerEnter", p1.collider);
+		Assert.Equal(PlayerNumber.PlayerTwo, Assert.IsType<PlayerDiedEvent>(Assert.Single(MatchEventLog.events)).killer);
 	}
 
 	[Fact]
