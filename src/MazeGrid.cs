@@ -25,9 +25,9 @@ public class MazeGrid : MonoBehaviour {
             }
         }
         // Interior cells get four neighbours, edge cells three and corners two.
-        for (int i = 1; i < height - 1; i++)
+        for (int i = 1; i < width - 1; i++)
         {
-            for (int j = 1; j < width - 1; j++)
+            for (int j = 1; j < height - 1; j++)
             {
                 cells[i, j].neighbors.Add(cells[i - 1, j]);
                 cells[i, j].neighbors.Add(cells[i + 1, j]);
@@ -35,23 +35,23 @@ public class MazeGrid : MonoBehaviour {
                 cells[i, j].neighbors.Add(cells[i, j + 1]);
             }
         }
-        for (int i = 1; i < height - 1; i++)
+        for (int i = 1; i < width - 1; i++)
         {
             cells[i, 0].neighbors.Add(cells[i - 1, 0]);
             cells[i, 0].neighbors.Add(cells[i + 1, 0]);
             cells[i, 0].neighbors.Add(cells[i, 1]);
-            cells[i, width - 1].neighbors.Add(cells[i - 1, width - 1]);
-            cells[i, width - 1].neighbors.Add(cells[i + 1, width - 1]);
-            cells[i, width - 1].neighbors.Add(cells[i, width - 2]);
+            cells[i, height - 1].neighbors.Add(cells[i - 1, height - 1]);
+            cells[i, height - 1].neighbors.Add(cells[i + 1, height - 1]);
+            cells[i, height - 1].neighbors.Add(cells[i, height - 2]);
         }
-        for (int i = 1; i < width - 1; i++)
+        for (int i = 1; i < height - 1; i++)
         {
             cells[0, i].neighbors.Add(cells[0, i - 1]);
             cells[0, i].neighbors.Add(cells[0, i + 1]);
             cells[0, i].neighbors.Add(cells[1, i]);
-            cells[height - 1, i].neighbors.Add(cells[height - 1, i - 1]);
-            cells[height - 1, i].neighbors.Add(cells[height - 1, i + 1]);
-            cells[height - 1, i].neighbors.Add(cells[height - 2, i]);
+            cells[width - 1, i].neighbors.Add(cells[width - 1, i - 1]);
+            cells[width - 1, i].neighbors.Add(cells[width - 1, i + 1]);
+            cells[width - 1, i].neighbors.Add(cells[width - 2, i]);
         }
         cells[0, 0].neighbors.Add(cells[0, 1]);
         cells[0, 0].neighbors.Add(cells[1, 0]);

@@ -131,19 +131,19 @@ public class MazeSplatter {
 
     /// <summary>
     /// This only acts on wall segments between two cells (one index odd, one even). It solidifies
-    /// the span, then opens its centre block.
+    /// the span, then opens a line of blocks through the wall's thickness at the centre of the passage.
     /// </summary>
     public void splatWall(int x, int y)
     {
         if (x % 2 == 0 && y % 2 == 1)
         {
             splatRectangle((int)getPosition(x, y).x, (int)getPosition(x, y).y, (int)getSize(x, y).x, (int)getSize(x, y).y, 1);
-            cells[(int)(getPosition(x, y) + getSize(x, y) / 2).x, (int)(getPosition(x, y) + getSize(x, y) / 2).y] = 0;
+            splatRectangle((int)getPosition(x, y).x, (int)(getPosition(x, y) + getSize(x, y) / 2).y, (int)getSize(x, y).x, 1, 0);
         }
         else if (x % 2 == 1 && y % 2 == 0)
         {
             splatRectangle((int)getPosition(x, y).x, (int)getPosition(x, y).y, (int)getSize(x, y).x, (int)getSize(x, y).y, 1);
-            cells[(int)(getPosition(x, y) + getSize(x, y) / 2).x, (int)(getPosition(x, y) + getSize(x, y) / 2).y] = 0;
+            splatRectangle((int)(getPosition(x, y) + getSize(x, y) / 2).x, (int)getPosition(x, y).y, 1, (int)getSize(x, y).y, 0);
         }
     }
 
@@ -216,8 +216,10 @@ public class MazeSplatter {
                             }
                             break;
                         case 3:
+                            tiles[i, j] = tileCase.TEE_WALL;
                             break;
                         case 4:
+                            tiles[i, j] = tileCase.CROSS_WALL;
                             break;
                     }
                 }

@@ -36,39 +36,73 @@ public class MazeTests : GameTest
 		Assert.Equal(HideFlags.HideInHierarchy, ((Component)Object.FindObjectsOfType(typeof(BoxCollider))[0]).gameObject.hideFlags);
 	}
 
-	[Fact]
-	public void CarvedMazeIsClosedAndEveryCellIsReachable()
+	static DepthFirstGenerator Generator(int width, int height, int wallWidth, float doorChance)
 	{
-		MazeGrid maze = new MazeGrid(20, 20);
-		MethodInfo dig = typeof(DepthFirstGenerator).GetMethod("RecursiveDig", BindingFlags.NonPublic | BindingFlags.Instance);
-		dig.Invoke(new DepthFirstGenerator(), new object[] { maze.getCell(0, 0) });
-		bool[,] grid = maze.getGrid();
-		Assert.Equal(41, grid.GetLength(0));
-		for (int i = 0; i < 41; i++)
-			Assert.True(grid[i, 0] && grid[0, i] && grid[i, 40] && grid[40, i]);
-		bool[,] seen = new bool[41, 41];
-		Queue<int[]> open = new Queue<int[]>();
-		open.Enqueue(new[] { 1, 1 });
-		seen[1, 1] = true;
-		int cells = 0;
-		while (open.Count > 0)
+		GameObject maze = new GameObject("Maze");
+		DepthFirstGenerator generator = maze.AddComponent<DepthFirstGenerator>();
+		generator.width = width;
+		generator.height = height;
+		generator.minimumWallWidth = wallWidth;
+		generator.doorChance = doorChance;
+		generator.renderer = maze.AddComponent<CellGridRenderer>();
+		generator.renderer.pushSpeed = 0;
+		Engine.Frame(Dt);
+		return generator;
+	}
+
+	/// <summary>How many open places are reached from the first, stepping to side neighbours, and how many there are.</summary>
+	static int[] Reach(int width, int height, Func<int, int, bool> open)
+	{
+		bool[,] seen = new bool[width, height];
+		Queue<int[]> queue = new Queue<int[]>();
+		int reached = 0, total = 0;
+		for (int x = 0; x < width; x++)
+			for (int y = 0; y < height; y++)
+				if (open(x, y) && total++ == 0)
+				{
+					seen[x, y] = true;
+					queue.Enqueue(new[] { x, y });
+				}
+		while (queue.Count > 0)
 		{
-			int[] at = open.Dequeue();
-			if (at[0] % 2 == 1 && at[1] % 2 == 1) cells++;
+			int[] at = queue.Dequeue();
+			reached++;
 			foreach (int[] step in new[] { new[] { 1, 0 }, new[] { -1, 0 }, new[] { 0, 1 }, new[] { 0, -1 } })
 			{
 				int x = at[0] + step[0], y = at[1] + step[1];
-				if (!grid[x, y] && !seen[x, y])
+				if (x >= 0 && y >= 0 && x < width && y < height && open(x, y) && !seen[x, y])
 				{
 					seen[x, y] = true;
-					open.Enqueue(new[] { x, y });
+					queue.Enqueue(new[] { x, y });
 				}
 			}
 		}
-		Assert.Equal(400, cells);
+		return new[] { reached, total };
+	}
+
+	[Fact]
+	public void CarvedMazeIsClosedAndEveryCellIsReachable()
+	{
+		MazeGrid maze = (MazeGrid)typeof(DepthFirstGenerator).GetField("maze", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Generator(9, 6, 1, 0));
+		bool[,] grid = maze.getGrid();
+		Assert.Equal(new[] { 19, 13 }, new[] { grid.GetLength(0), grid.GetLength(1) });
+		for (int i = 0; i < 19; i++)
+			Assert.True(grid[i, 0] && grid[i, 12]);
+		for (int j = 0; j < 13; j++)
+			Assert.True(grid[0, j] && grid[18, j]);
+		Assert.Equal(new[] { 54 + 53, 54 + 53 }, Reach(19, 13, (x, y) => !grid[x, y]));
 
 		GameObject built = maze.visualize(new GameObject("Tall"), new GameObject("Short"));
-		Assert.Equal(4 * 400 + 2 * 20 + 2 * 20 + 1, built.transform.childCount);
+		Assert.Equal(4 * 54 + 2 * 9 + 2 * 6 + 1, built.transform.childCount);
+	}
+
+	[Fact]
+	public void DoorsOpenThroughThickWalls()
+	{
+		CellGridRenderer cubes = Generator(5, 5, 2, 1).renderer;
+		int[,] grid = (int[,])typeof(CellGridRenderer).GetField("grid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cubes);
+		int[] reach = Reach(grid.GetLength(0), grid.GetLength(1), (x, y) => grid[x, y] == 0);
+		Assert.Equal(reach[1], reach[0]);
 	}
 
 	[Fact]
@@ -89,6 +123,10 @@ public class MazeTests : GameTest
 		splatter.generateTileCases();
 		Assert.Equal(tileCase.FLOOR, splatter.tiles[2, 2]);
 		Assert.Equal(tileCase.END_WALL, splatter.tiles[4, 1]);
+		Assert.Equal(new[] { tileCase.CROSS_WALL, tileCase.TEE_WALL }, new[] { splatter.tiles[0, 0], splatter.tiles[1, 0] });
+		for (int x = 0; x < 9; x++)
+			for (int y = 0; y < 9; y++)
+				Assert.False(splatter.cells[x, y] == 1 && splatter.tiles[x, y] == tileCase.FLOOR);
 	}
 
 	[Fact]
