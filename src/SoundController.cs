@@ -17,7 +17,7 @@ public class SoundController : MonoBehaviour {
 	}
 
 	void OnDestroy() {
-		audio.PlayOneShot(die);
+		AudioSource.PlayClipAtPoint(die, transform.position);
 	}
 
 	public void Hit() {

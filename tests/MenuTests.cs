@@ -185,6 +185,20 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void StageTogglesLeaveExactlyOneGraphicsObjectActive()
+	{
+		foreach (bool dev in new[] { false, true })
+		{
+			GameSettings.experimentalFeature1 = dev;
+			ExperimentalStagesToggle stage = new GameObject("Stage").AddComponent<ExperimentalStagesToggle>();
+			stage.normalGFX = new GameObject("Normal");
+			stage.devGFX = new GameObject("Dev");
+			Engine.Frame(Dt);
+			Assert.Equal(new[] { !dev, dev }, new[] { stage.normalGFX.activeSelf, stage.devGFX.activeSelf });
+		}
+	}
+
+	[Fact]
 	public void TutorialStepsThroughPagesAndWraps()
 	{
 		TutorialController tutorial = new GameObject("Tutorial").AddComponent<TutorialController>();

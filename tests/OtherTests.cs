@@ -149,7 +149,7 @@ public class JavaScriptTests : GameTest
 		JurassicExampleGUI gui = sample.AddComponent<JurassicExampleGUI>();
 		JurassicExampleExecute execute = sample.AddComponent<JurassicExampleExecute>();
 		gui.scriptTxts = Array.ConvertAll(new[] { "MoveRight", "DayNames" },
-			name => new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "JurassicExamples", name + ".js"))) { name = name });
+			name => new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "JurassicExamples", name + ".txt"))) { name = name });
 		Engine.Frame(Dt);
 		Assert.Equal(new[] { "Click to load example JavaScripts", "MoveRight", "DayNames", "" }, GUILayout.labels.ToArray());
 		GUILayout.Click("MoveRight");
@@ -331,11 +331,12 @@ public class SoundTests : GameTest
 	public void SoundControllerPlaysEachClip()
 	{
 		GameObject speaker = new GameObject("Speaker");
+		speaker.transform.position = new Vector3(2, 1, 0);
 		SoundController sound = speaker.AddComponent<SoundController>();
 		AudioSource source = speaker.audio;
 		sound.spawn = new AudioClip();
 		sound.hit = new AudioClip();
-		sound.die = new AudioClip();
+		sound.die = new AudioClip { length = 1 };
 		sound.damage = new AudioClip();
 		sound.special = new AudioClip();
 		Engine.Frame(Dt);
@@ -344,7 +345,12 @@ public class SoundTests : GameTest
 		sound.Special();
 		Object.Destroy(speaker);
 		Engine.Frame(Dt);
-		Assert.Equal(new[] { sound.spawn, sound.hit, sound.damage, sound.special, sound.die }, source.played.ToArray());
+		Assert.Equal(new[] { sound.spawn, sound.hit, sound.damage, sound.special }, source.played.ToArray());
+		AudioSource atPoint = Assert.Single((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)));
+		Assert.Equal(new[] { sound.die }, atPoint.played.ToArray());
+		Assert.Equal(new Vector3(2, 1, 0), atPoint.transform.position);
+		Frames(61);
+		Assert.Empty(Object.FindObjectsOfType(typeof(AudioSource)));
 	}
 }
 

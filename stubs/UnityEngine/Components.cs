@@ -102,13 +102,25 @@ namespace UnityEngine
 
 	public class Light : Behaviour { }
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		/// <summary>Seconds; the host sets it.</summary>
+		public float length;
+	}
 
 	public class AudioSource : Behaviour
 	{
 		/// <summary>The host's read-back: every clip played, in order.</summary>
 		public List<AudioClip> played = new List<AudioClip>();
 		public void PlayOneShot(AudioClip clip) { played.Add(clip); }
+		/// <summary>A new object at the point plays the clip and is destroyed once the clip's length has passed.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject go = new GameObject("Clip At Point");
+			go.transform.position = position;
+			go.AddComponent<AudioSource>().PlayOneShot(clip);
+			Object.Destroy(go, clip.length);
+		}
 	}
 
 	public class ParticleSystem : Component

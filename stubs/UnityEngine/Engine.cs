@@ -16,6 +16,7 @@ namespace UnityEngine
 		internal static List<Component> components = new List<Component>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		static List<Object> toDestroy = new List<Object>();
+		internal static Dictionary<Object, float> destroyAt = new Dictionary<Object, float>();
 		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 		internal static int frame;
 
@@ -52,6 +53,8 @@ namespace UnityEngine
 			GUILayout.labels.Clear();
 			Each("OnGUI");
 			GUILayout.clicked = null;
+			foreach (Object obj in new List<Object>(destroyAt.Keys))
+				if (Time.time >= destroyAt[obj] && destroyAt.Remove(obj)) QueueDestroy(obj);
 			FlushDestroys();
 			if (Application.levelToLoad != null)
 			{
@@ -79,6 +82,7 @@ namespace UnityEngine
 			components.RemoveAll(c => !kept.Contains(c.gameObject));
 			coroutines.RemoveAll(c => !kept.Contains(c.owner.gameObject));
 			toDestroy.Clear();
+			destroyAt.Clear();
 			Time.time = Time.deltaTime = 0;
 			Input.Reset();
 			Application.Reset();

@@ -49,6 +49,8 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
+		/// <summary>Takes effect at the end of the first frame after t seconds.</summary>
+		public static void Destroy(Object obj, float t) { Engine.destroyAt[obj] = Time.time + t; }
 		public static void DontDestroyOnLoad(Object target) { Engine.RootOf(target).kept = true; }
 		/// <summary>An array of the element type asked for, holding the live objects of that type.</summary>
 		public static Object[] FindObjectsOfType(Type type) { return Engine.FindAll(type); }
