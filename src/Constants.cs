@@ -2,7 +2,8 @@ using UnityEngine;
 
 public static class Constants{
 	/// <summary>
-	/// Used on both axes of the diagonal direction vectors.
+	/// Used on both axes of the diagonal direction vectors: one over root two, so they keep a unit
+	/// length.
 	/// </summary>
-	public static float ROOT_TWO = 1.41421356237f;
+	public static float ROOT_TWO = 0.70710678118f;
 }

@@ -45,13 +45,13 @@ public class MenuScreen : MonoBehaviour
 			//check for switching to a neighbouring screen
 			if(!lockForFrame)
 			{
-				if(InputSystem.GetButtonDown(playerNumber + "Menu Right") && left != null)
+				if(InputSystem.GetButtonDown(playerNumber + "Menu Left") && left != null)
 				{
 					enabled = false;
 					left.enabled = true;
 					left.lockForFrame = true;
 				}
-				if(InputSystem.GetButtonDown(playerNumber + "Menu Left") && right != null)
+				if(InputSystem.GetButtonDown(playerNumber + "Menu Right") && right != null)
 				{
 					enabled = false;
 					right.enabled = true;

@@ -637,6 +637,22 @@ public class PlayerAttack : MonoBehaviour
 						barrierAttack.Fire(controller.OrthogonalDirection, transform.position);
 					}
 				break;
+				
+				case "Dodgeball":
+					if(InputSystem.GetButtonDown(playerNumber + "Attack 2") && dodgeballAttack.OnlineState())
+					{
+						if(controller.Facing)
+						{
+							dodgeballAttack.Fire(Direction.E, transform.position);
+							attack2Name = "NONE";
+						}
+						else
+						{
+							dodgeballAttack.Fire(Direction.W, transform.position);
+							attack2Name = "NONE";
+						}
+					}
+				break;
 			}
 		}
 	}

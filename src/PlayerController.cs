@@ -192,7 +192,7 @@ public class PlayerController : MonoBehaviour {
 					decelVel = velDiff;
 				}
 
-				if (this._velocity.x > 0 && decelVel < this._velocity.x * -1) {
+				if (this._velocity.x >= 0 && decelVel < this._velocity.x * -1) {
 					decelVel = this._velocity.x * -1;
 				}
 
@@ -248,15 +248,17 @@ public class PlayerController : MonoBehaviour {
 			}
 		}
 
+		// Set again by a landing hit during the move, so walking off a ledge leaves it false.
+		_grounded = false;
 		this.controller.Move (new Vector3 (this._velocity.x, this._velocity.y, 0) * Time.deltaTime);
 		
 		this.lastStickPos = InputSystem.GetVector (playerNumber + "Move");
 	}
 
 	void OnControllerColliderHit(ControllerColliderHit hit) {
-		// Only hits made while moving straight down count as landing. A landing restores air jumps
-		// and ends specialFall.
-		if (hit.moveDirection == Vector3.down) {
+		// Only hits on a surface facing up count as landing, whatever the sideways motion. A landing
+		// restores air jumps and ends specialFall.
+		if (hit.normal.y > 0) {
 			this.airJumpsRemaining = airJumpCount;
 			this._grounded = true;
 			this.specialFall = false;

@@ -138,7 +138,7 @@ public class ReworkedPlayerMovement : MonoBehaviour
                     slowDown = remainingVelocity;
                 }
                 //this is to go straight to stop when released and traveling fast
-                if (currentVelocity.x > 0.0f && slowDown < currentVelocity.x * -1)
+                if (currentVelocity.x >= 0.0f && slowDown < currentVelocity.x * -1)
                 {
                     // Braking alone never carries velocity past zero in one frame.
                     slowDown = currentVelocity.x * -1.0f;
@@ -252,13 +252,16 @@ public class ReworkedPlayerMovement : MonoBehaviour
                 // velocity.
                 currentVelocity.x = desiredVelocity;
             }
-            if (Input.GetAxis(playerNumber + "Vertical") >= tapJumpThreshold && lastStickPos.y < tapJumpThreshold)
+            else if (Input.GetAxis(playerNumber + "Vertical") >= tapJumpThreshold && lastStickPos.y < tapJumpThreshold)
             {
                 airJumpsRemaining--;
                 currentVelocity.y = airJumpStrength;
+                specialFall = false;
             }
         }
 
+        // Set again by a landing hit during the move, so walking off a ledge leaves it false.
+        grounded = false;
         // Velocity is in units per second, so it is scaled by frame time to get this frame's
         // displacement.
         controller.Move(new Vector3(currentVelocity.x, currentVelocity.y, 0) * Time.deltaTime);
@@ -271,9 +274,9 @@ public class ReworkedPlayerMovement : MonoBehaviour
     void OnControllerColliderHit(ControllerColliderHit hit)
     {
 
-        // Landing counts only for a hit while moving straight down. It restores all air jumps and
-        // ends special fall.
-        if (hit.moveDirection == Vector3.down)
+        // Landing counts only for a hit on a surface facing up, whatever the sideways motion. It
+        // restores all air jumps and ends special fall.
+        if (hit.normal.y > 0)
         {
             currentVelocity.y = 0;
             airJumpsRemaining = airJumpCount;

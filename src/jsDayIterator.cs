@@ -31,7 +31,7 @@ public class jsDayIterator : ObjectInstance {
 	[JSFunction(Name = "Set")]
 	public string jsSet(int n) {
 		// Set(9) gives index 2, Wednesday.
-		i = n % 7;
+		i = (n % 7 + 7) % 7;
 		return days[i];
 	}
 }

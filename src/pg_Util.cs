@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Linq;
+using System.Globalization;
 
 public class pg_Util
 {
@@ -19,10 +20,10 @@ public class pg_Util
 		if(components.Length < 4)
 			return new Color(1f, 0f, 1f, 1f);
 
-		return new Color(float.Parse(components[0]),
-						 float.Parse(components[1]),
-						 float.Parse(components[2]),
-						 float.Parse(components[3]));
+		return new Color(float.Parse(components[0], CultureInfo.InvariantCulture),
+						 float.Parse(components[1], CultureInfo.InvariantCulture),
+						 float.Parse(components[2], CultureInfo.InvariantCulture),
+						 float.Parse(components[3], CultureInfo.InvariantCulture));
 	}
 }
 

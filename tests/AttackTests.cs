@@ -316,6 +316,17 @@ public class AttackTests : MatchTest
 	}
 
 	[Fact]
+	public void DodgeballThrowsFromTheSecondSlotAndDiagonallyAtItsSpeed()
+	{
+		Match("LineShot", "Dodgeball");
+		Press("B");
+		Assert.Single(Spawned<DodgeballBehavior>());
+		Assert.Equal("NONE", Get<PlayerAttack>(p1).attack2Name);
+		Get<DodgeballMissile>(p1).Fire(Direction.NE, Vector3.zero);
+		Assert.Contains(Spawned<LinearMotionController>(), m => m.velocity.y > 0 && System.Math.Abs(m.velocity.magnitude - 15) < 0.001f);
+	}
+
+	[Fact]
 	public void DodgingPlayersArePassedThrough()
 	{
 		Match("LineShot");

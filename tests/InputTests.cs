@@ -188,7 +188,6 @@ public class InputTests : GameTest
 		movement.horizontalDeadZone = 0.2f;
 		movement.tapJumpThreshold = 0.8f;
 		Engine.Frame(Dt);
-		body.SendMessage("OnControllerColliderHit", new ControllerColliderHit { moveDirection = Vector3.down });
 		UnityEngine.Input.SetAxis("Player 1 Horizontal", 1);
 		Frames(30);
 		Assert.True(movement.Facing);
@@ -197,6 +196,31 @@ public class InputTests : GameTest
 		float before = body.transform.position.y;
 		Frames(5);
 		Assert.True(body.transform.position.y > before);
+	}
+
+	[Fact]
+	public void ReworkedMovementOffALedgeAirJumpsAndFallsAgain()
+	{
+		ReworkedPlayerMovement movement = new GameObject("Body").AddComponent<ReworkedPlayerMovement>();
+		movement.gameObject.AddComponent<CharacterController>();
+		movement.gravity = 10;
+		movement.terminalVelocity = movement.specialFallVelocity = 20;
+		movement.jumpStrength = movement.airJumpStrength = 8;
+		movement.airJumpCount = 2;
+		movement.crashThreshold = 0.5f;
+		movement.tapJumpThreshold = 0.8f;
+		Transform body = movement.transform;
+		Frames(2);
+		body.position = new Vector3(0, 20, 0);
+		Engine.Frame(Dt);
+		UnityEngine.Input.SetButton("Player 1 Jump", true);
+		Engine.Frame(Dt);
+		Assert.True(body.position.y < 20);
+		UnityEngine.Input.SetAxis("Player 1 Vertical", 1);
+		Engine.Frame(Dt);
+		float height = body.position.y;
+		Frames(120);
+		Assert.True(body.position.y < height);
 	}
 
 	[Fact]

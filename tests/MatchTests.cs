@@ -89,6 +89,17 @@ public class MatchTests : MatchTest
 	}
 
 	[Fact]
+	public void WalkingOffALedgeLeavesOnlyTheAirJump()
+	{
+		Match();
+		p1.transform.position = new Vector3(-5, 10, 0);
+		Step();
+		Scene.Pad(PlayerIndex.One, "RB");
+		Step();
+		Assert.Equal(12, Get<PlayerController>(p1).Velocity.y);
+	}
+
+	[Fact]
 	public void AimIndicatorTurnsAQuarterFromTheAim()
 	{
 		Match();

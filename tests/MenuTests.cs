@@ -53,6 +53,18 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void MenuRightOpensTheRightNeighbour()
+	{
+		MenuScreen menu = Menu<MenuScreen>(1);
+		menu.left = Menu<MenuScreen>(1);
+		menu.right = Menu<MenuScreen>(1);
+		menu.left.enabled = menu.right.enabled = false;
+		Tap(PlayerIndex.One, "Right");
+		Assert.True(menu.right.enabled);
+		Assert.False(menu.enabled || menu.left.enabled);
+	}
+
+	[Fact]
 	public void JoinScreenTogglesEachPlayerWithStart()
 	{
 		BuzzInScreen join = new GameObject("Join").AddComponent<BuzzInScreen>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -165,9 +166,9 @@ public class JavaScriptTests : GameTest
 		execute.codeString = "setText(;";
 		Frames(2);
 		Assert.Contains(Debug.messages, line => line.StartsWith("Error: JavaScriptException: SyntaxError"));
-		execute.codeString = "setText('still running')";
+		execute.codeString = "setText(days.Set(-1))";
 		Frames(2);
-		Assert.Equal("still running", execute.floatingText);
+		Assert.Equal("Sunday", execute.floatingText);
 	}
 }
 
@@ -361,6 +362,10 @@ public class HelperTests : GameTest
 	{
 		Assert.Equal(new Color(1, 0.5f, 0, 1), pg_Util.ColorWithString("RGBA(1.0, 0.5, 0.0, 1.0)"));
 		Assert.Equal(new Color(1, 0, 1, 1), pg_Util.ColorWithString("RGB(1.0, 0.5, 0.0)"));
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try { Assert.Equal(new Color(1, 0.5f, 0, 1), pg_Util.ColorWithString("RGBA(1.0, 0.5, 0.0, 1.0)")); }
+		finally { CultureInfo.CurrentCulture = culture; }
 		GameObject a = new GameObject("A"), b = new GameObject("B");
 		Assert.True(new[] { a.transform }.Contains(a.transform));
 		Assert.False(new[] { a.transform }.Contains(b.transform));

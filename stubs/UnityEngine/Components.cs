@@ -52,16 +52,26 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider { }
 
-	/// <summary>Move moves the transform; there is nothing to collide with, so no hit is raised here.</summary>
+	/// <summary>
+	/// Move moves the transform. There is nothing to collide with here: the host, as the physics
+	/// engine, may answer a move with the hit it makes, which is sent during the move.
+	/// </summary>
 	public class CharacterController : Collider
 	{
-		public void Move(Vector3 motion) { transform.position += motion; }
+		public static System.Func<CharacterController, Vector3, ControllerColliderHit> collide;
+
+		public void Move(Vector3 motion)
+		{
+			transform.position += motion;
+			ControllerColliderHit hit = collide == null ? null : collide(this, motion);
+			if (hit != null) SendMessage("OnControllerColliderHit", hit);
+		}
 	}
 
 	public class ControllerColliderHit
 	{
 		public Collider collider;
-		public Vector3 moveDirection;
+		public Vector3 moveDirection, normal;
 	}
 
 	public struct ContactPoint
