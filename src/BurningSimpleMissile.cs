@@ -26,16 +26,16 @@ public class BurningSimpleMissile : Attack {
 			Fire (new Vector2 (-1,0), position);
 			break;
 		case Direction.NE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO * -1), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO * -1), position);
 			break;
 		case Direction.NW:
-			Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SW:
-			Fire (new Vector2 (Constants.ROOT_TWO* -1, Constants.ROOT_TWO* -1), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO* -1, Constants.ONE_OVER_ROOT_TWO* -1), position);
 			break;
 		}
 		

@@ -35,16 +35,16 @@ public class CompassShot : Attack {
 			Fire (new Vector2 (-1,0), position, direction);
 			break;
 		case Direction.NE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO), position, direction);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO), position, direction);
 			break;
 		case Direction.SE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO * -1), position, direction);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO * -1), position, direction);
 			break;
 		case Direction.NW:
-			Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO), position, direction);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO), position, direction);
 			break;
 		case Direction.SW:
-			Fire (new Vector2 (Constants.ROOT_TWO* -1, Constants.ROOT_TWO* -1), position, direction);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO* -1, Constants.ONE_OVER_ROOT_TWO* -1), position, direction);
 			break;
 		}
 		

@@ -2,8 +2,7 @@ using UnityEngine;
 
 public static class Constants{
 	/// <summary>
-	/// Used on both axes of the diagonal direction vectors: one over root two, so they keep a unit
-	/// length.
+	/// Used on both axes of the diagonal direction vectors, so they keep a unit length.
 	/// </summary>
-	public static float ROOT_TWO = 0.70710678118f;
+	public static float ONE_OVER_ROOT_TWO = 0.70710678118f;
 }

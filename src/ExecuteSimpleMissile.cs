@@ -13,8 +13,8 @@ public class ExecuteSimpleMissile : Attack {
 	public string VFXName;
 
 	/// <summary>
-	/// Maps each of the eight directions to a unit vector; diagonals use ROOT_TWO on both axes so
-	/// their speed matches straight shots.
+	/// Maps each of the eight directions to a unit vector; diagonals use ONE_OVER_ROOT_TWO on both
+	/// axes so their speed matches straight shots.
 	/// </summary>
 	public override void Fire (Direction direction, Vector3 position) {
 		switch (direction) {
@@ -31,16 +31,16 @@ public class ExecuteSimpleMissile : Attack {
 				Fire (new Vector2 (-1, 0), position);
 				break;
 			case Direction.NE:
-				Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO), position);
+				Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO), position);
 				break;
 			case Direction.SE:
-				Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO * -1), position);
+				Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO * -1), position);
 				break;
 			case Direction.NW:
-				Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO), position);
+				Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO), position);
 				break;
 			case Direction.SW:
-				Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO * -1), position);
+				Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO * -1), position);
 				break;
 		}
 		// Runs after the vector overload, so the base handling comes after the missile exists.

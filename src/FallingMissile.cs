@@ -12,8 +12,8 @@ public class FallingMissile : Attack {
 	public int damage;
 	
 	/// <summary>
-	/// Diagonals use ROOT_TWO on both axes to keep a unit length, so every direction flies at the
-	/// same speed.
+	/// Diagonals use ONE_OVER_ROOT_TWO on both axes to keep a unit length, so every direction flies at
+	/// the same speed.
 	/// </summary>
 	public override void Fire (Direction direction, Vector3 position) {
 		switch (direction) {
@@ -30,16 +30,16 @@ public class FallingMissile : Attack {
 			Fire (new Vector2 (-1, 0), position);
 			break;
 		case Direction.NE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SE:
-			Fire (new Vector2 (Constants.ROOT_TWO, Constants.ROOT_TWO * -1), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO * -1), position);
 			break;
 		case Direction.NW:
-			Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SW:
-			Fire (new Vector2 (Constants.ROOT_TWO * -1, Constants.ROOT_TWO * -1), position);
+			Fire (new Vector2 (Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO * -1), position);
 			break;
 		}
 		// The base Fire is also called inside the vector overload, so a directional shot reaches

@@ -7,8 +7,8 @@ public class SimpleMissile : Attack {
 	public int damage;
 	
 	/// <summary>
-	/// Diagonals use Constants.ROOT_TWO for both components. Any direction without a case fires
-	/// nothing through the vector overload.
+	/// Diagonals use Constants.ONE_OVER_ROOT_TWO for both components. Any direction without a case
+	/// fires nothing through the vector overload.
 	/// </summary>
 	public override void Fire (Direction direction, Vector3 position){
 		switch(direction){
@@ -25,16 +25,16 @@ public class SimpleMissile : Attack {
 			Fire(new Vector2(-1, 0), position);
 			break;
 		case Direction.NE:
-			Fire(new Vector2(Constants.ROOT_TWO, Constants.ROOT_TWO), position);
+			Fire(new Vector2(Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SE:
-			Fire(new Vector2(Constants.ROOT_TWO, Constants.ROOT_TWO * -1), position);
+			Fire(new Vector2(Constants.ONE_OVER_ROOT_TWO, Constants.ONE_OVER_ROOT_TWO * -1), position);
 			break;
 		case Direction.NW:
-			Fire(new Vector2(Constants.ROOT_TWO * -1, Constants.ROOT_TWO), position);
+			Fire(new Vector2(Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO), position);
 			break;
 		case Direction.SW:
-			Fire(new Vector2(Constants.ROOT_TWO * -1, Constants.ROOT_TWO * -1), position);
+			Fire(new Vector2(Constants.ONE_OVER_ROOT_TWO * -1, Constants.ONE_OVER_ROOT_TWO * -1), position);
 			break;
 		}
 		base.Fire (direction, position);
