@@ -49,13 +49,15 @@ public class PlayerController : MonoBehaviour {
 
 	public Vector2 Direction {
 		get {
-			// The sectors are 90 degrees wide: N covers 45 to 135 degrees and E covers -45 to 45.
-			// W catches everything else, including exactly +/-180. With no aim input, the result
-			// falls back to the facing side.
 			return InputSystem.GetVector (playerNumber + "Aim");
 		}
 	}
 
+	/// <summary>
+	/// The sectors are 90 degrees wide: N covers 45 to 135 degrees and E covers -45 to 45. W catches
+	/// everything else, including exactly +/-180. With no aim input, the result falls back to the
+	/// facing side.
+	/// </summary>
 	public Direction OrthogonalDirection {
 		get {
 			if (InputSystem.GetVector (playerNumber + "Aim") == Vector2.zero) {
@@ -66,12 +68,12 @@ public class PlayerController : MonoBehaviour {
 				}
 			} else {
 				float angle = Mathf.Atan2 (InputSystem.GetVector (playerNumber + "Aim").y, InputSystem.GetVector (playerNumber + "Aim").x);
-				float quarterPi = Mathf.PI / 8;
-				if (angle < 6 * quarterPi && angle >= 2 * quarterPi) {
+				float eighthPi = Mathf.PI / 8;
+				if (angle < 6 * eighthPi && angle >= 2 * eighthPi) {
 					return global::Direction.N;
-				} else if (angle < 2 * quarterPi && angle >= -2 * quarterPi) {
+				} else if (angle < 2 * eighthPi && angle >= -2 * eighthPi) {
 					return global::Direction.E;
-				} else if (angle < -2 * quarterPi && angle >= -6 * quarterPi) {
+				} else if (angle < -2 * eighthPi && angle >= -6 * eighthPi) {
 					return global::Direction.S;
 				} else {
 					return global::Direction.W;
@@ -94,20 +96,20 @@ public class PlayerController : MonoBehaviour {
 				}
 			} else {
 				float angle = Mathf.Atan2 (InputSystem.GetVector (playerNumber + "Aim").y, InputSystem.GetVector (playerNumber + "Aim").x);
-				float quarterPi = Mathf.PI / 8;
-				if (angle < 7 * quarterPi && angle >= 5 * quarterPi) {
+				float eighthPi = Mathf.PI / 8;
+				if (angle < 7 * eighthPi && angle >= 5 * eighthPi) {
 					return global::Direction.NW;
-				} else if (angle < 5 * quarterPi && angle >= 3 * quarterPi) {
+				} else if (angle < 5 * eighthPi && angle >= 3 * eighthPi) {
 					return global::Direction.N;
-				} else if (angle < 3 * quarterPi && angle >= 1 * quarterPi) {
+				} else if (angle < 3 * eighthPi && angle >= 1 * eighthPi) {
 					return global::Direction.NE;
-				} else if (angle < 1 * quarterPi && angle >= -1 * quarterPi) {
+				} else if (angle < 1 * eighthPi && angle >= -1 * eighthPi) {
 					return global::Direction.E;
-				} else if (angle < -1 * quarterPi && angle >= -3 * quarterPi) {
+				} else if (angle < -1 * eighthPi && angle >= -3 * eighthPi) {
 					return global::Direction.SE;
-				} else if (angle < -3 * quarterPi && angle >= -5 * quarterPi) {
+				} else if (angle < -3 * eighthPi && angle >= -5 * eighthPi) {
 					return global::Direction.S;
-				} else if (angle < -5 * quarterPi && angle >= -7 * quarterPi) {
+				} else if (angle < -5 * eighthPi && angle >= -7 * eighthPi) {
 					return global::Direction.SW;
 				} else {
 					return global::Direction.W;
