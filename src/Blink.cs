@@ -53,12 +53,12 @@ public class Blink  : Attack{
 
 		// Spawned at the caster's transform rather than the passed position, so it marks where the
 		// blink starts.
-		GameObject enterClone = Instantiate(Resources.Load(enterName, typeof(GameObject)), base.transform.position, Quaternion.identity) as GameObject;
+		GameObject enterClone = Instantiate(Resources.Load(enterName, typeof(GameObject)), transform.position, Quaternion.identity) as GameObject;
 		enterClone.GetComponent<DamageOnHitBehavior>().damage = damageOnLeave;
 		// Keeps the caster from being hit by its own start marker.
 		enterClone.GetComponent<DamageOnHitBehavior>().ignoreByObject.Add(this.collider);
 		enterClone.GetComponent<DeathOverTimeController>().timeRemaining = duration;
-		enterClone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+		enterClone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 
 
 
@@ -71,11 +71,11 @@ public class Blink  : Attack{
 		this.gameObject.layer = originalLayer;
 
 		// Spawned after the move, so it sits at the arrival point.
-		GameObject exitClone = Instantiate(Resources.Load(exitName, typeof(GameObject)), base.transform.position, Quaternion.identity) as GameObject;
+		GameObject exitClone = Instantiate(Resources.Load(exitName, typeof(GameObject)), transform.position, Quaternion.identity) as GameObject;
 		exitClone.GetComponent<DamageOnHitBehavior>().damage = damageOnEnter;
 		exitClone.GetComponent<DeathOverTimeController>().timeRemaining = duration;
 		exitClone.GetComponent<DamageOnHitBehavior>().ignoreByObject.Add(this.collider);
-		exitClone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+		exitClone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 
 
 

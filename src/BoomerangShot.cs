@@ -67,7 +67,7 @@ public class BoomerangShot : Attack {
 		clone.GetComponent<HealOnCatchBehavior>().ignoreByObject.Add(this.collider);
 		clone.GetComponent<HealOnCatchBehavior>().canBeCaughtBy.Add (this.collider);
 		// Credits kills by this projectile to the firing player.
-		clone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+		clone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 
 
 		GoOnCooldown();

@@ -57,7 +57,7 @@ public class BurningSimpleMissile : Attack {
 		clone.GetComponent<IgniteOnHitBehavior>().bonusDamage = bonusDamage;
 		clone.GetComponent<IgniteOnHitBehavior>().ignoreByObject.Add(this.collider);
 		// Burn deaths are credited through the burn source, so the host has to be set here.
-		clone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+		clone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 		GoOnCooldown();
 	}
 }

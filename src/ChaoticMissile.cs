@@ -73,7 +73,7 @@ public class ChaoticMissile : Attack {
 			clone.GetComponent<DamageOnHitBehavior>().ignoreByObject.Add(this.collider);
 			clone.GetComponent<RandomMotionController>().power = changePower;
 			clone.GetComponent<RandomMotionController>().frequency = changeFrequency;
-			clone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+			clone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 		}
 		// The cooldown restarts with each wave, so it counts from the last wave.
 		GoOnCooldown();

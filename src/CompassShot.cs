@@ -63,7 +63,7 @@ public class CompassShot : Attack {
 		clone.GetComponent<CompassShotBehavior>().ignoreByObject.Add(this.collider);
 		clone.GetComponent<CompassShotBehavior> ().host = this;
 		clone.GetComponent<CompassShotBehavior> ().direction = direction2;
-		clone.GetComponent<MissileHost> ().host = base.GetComponent<PlayerName> ().number;
+		clone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 
 		base.Fire (direction, position);
 
@@ -81,22 +81,22 @@ public class CompassShot : Attack {
 		// Arrows are spawned for every point collected so far each time this runs, not just the
 		// new one.
 		if (directions.Contains (Direction.N)) {
-			GameObject arrowClone = Instantiate (Resources.Load (arrowName), base.transform.position + Vector3.up, Quaternion.identity) as GameObject;
+			GameObject arrowClone = Instantiate (Resources.Load (arrowName), transform.position + Vector3.up, Quaternion.identity) as GameObject;
 			arrowClone.transform.parent = this.transform;
 		}
 
 		if (directions.Contains (Direction.S)) {
-			GameObject arrowClone = Instantiate (Resources.Load (arrowName), base.transform.position + Vector3.down, Quaternion.identity) as GameObject;
+			GameObject arrowClone = Instantiate (Resources.Load (arrowName), transform.position + Vector3.down, Quaternion.identity) as GameObject;
 			arrowClone.transform.parent = this.transform;
 		}
 
 		if (directions.Contains (Direction.E)) {
-			GameObject arrowClone = Instantiate (Resources.Load (arrowName), base.transform.position + Vector3.right, Quaternion.identity) as GameObject;
+			GameObject arrowClone = Instantiate (Resources.Load (arrowName), transform.position + Vector3.right, Quaternion.identity) as GameObject;
 			arrowClone.transform.parent = this.transform;
 		}
 
 		if (directions.Contains (Direction.W)) {
-			GameObject arrowClone = Instantiate (Resources.Load (arrowName), base.transform.position + Vector3.left, Quaternion.identity) as GameObject;
+			GameObject arrowClone = Instantiate (Resources.Load (arrowName), transform.position + Vector3.left, Quaternion.identity) as GameObject;
 			arrowClone.transform.parent = this.transform;
 		}
 

@@ -19,7 +19,7 @@ public class StageSelectScreen : MenuScreen
 		// feature is on. Otherwise the list holds just The Dining Room.
 		if(GameSettings.experimentalFeature1)
 		{
-			base.transform.position = new Vector3(0.5f, -0.3f, 0);
+			transform.position = new Vector3(0.5f, -0.3f, 0);
 			stages.Add(new GUIStageName("Random", "RANDOM_SPECIAL_CASE", true));		//This has special case code (on purpose), the name is "RANDOM_SPECIAL_CASE"
 			stages.Add(new GUIStageName("Classic (Small)", "Classic", false));
 			stages.Add(new GUIStageName("Final Destination (Small)", "FinalDestination", false));
