@@ -39,7 +39,7 @@ public class ExplodeOnDeathBehavior : MonoBehaviour {
 		// Runs from -n to n-1, giving 2n shards. With n = 2, i/n is -1, -0.5, 0, 0.5, so the
 		// angles are a half turn apart and the shards spread evenly all the way round.
 		for (int i = -1 * numberOfMissiles; i < numberOfMissiles; i++) {
-			Vector2 direction = new Vector2 (Mathf.Sin((float)i/ (float)numberOfMissiles * Mathf.PI - Mathf.PI / 2), Mathf.Cos((float)i / (float)numberOfMissiles * Mathf.PI - Mathf.PI / 2));
+			Vector2 direction = new Vector2 (Mathf.Sin((float)i/ numberOfMissiles * Mathf.PI - Mathf.PI / 2), Mathf.Cos((float)i / numberOfMissiles * Mathf.PI - Mathf.PI / 2));
 			GameObject missile = Instantiate (Resources.Load(prefabName, typeof(GameObject)), transform.position, Quaternion.identity) as GameObject;
 			missile.GetComponent<LinearMotionController> ().velocity = direction * speed;
 			missile.GetComponent<DeathOverTimeController>().timeRemaining = duration;

@@ -23,7 +23,7 @@ public class MissileWave : SimpleMissile {
 		// angles are -3π/2, -π, -π/2 and 0, which is four directions. With n = 0 nothing spawns.
 		for(int i = -1 * numberOfMissiles; i < numberOfMissiles; i++)
 		{
-			Vector2 direction = new Vector2(Mathf.Sin(((float)i/(float)numberOfMissiles * Mathf.PI - Mathf.PI / 2.0f)), Mathf.Cos(((float)i/(float)numberOfMissiles * Mathf.PI - Mathf.PI / 2.0f)));
+			Vector2 direction = new Vector2(Mathf.Sin(((float)i/numberOfMissiles * Mathf.PI - Mathf.PI / 2.0f)), Mathf.Cos(((float)i/numberOfMissiles * Mathf.PI - Mathf.PI / 2.0f)));
 			GameObject obj = Instantiate(prefab, position, Quaternion.identity) as GameObject;
 		
 			obj.GetComponent<LinearMotionController>().velocity = direction * speed;

@@ -15,7 +15,7 @@ public class PlayerHealth : MonoBehaviour {
 
 		// With health 30 of 60, the ratio 0.5 gives a bar of width 1 at x -0.5, so its left edge
 		// stays at -1.
-		float heatpower = ((float)health) / ((float)maxHealth);
+		float heatpower = (float)health / maxHealth;
 		bar.transform.localScale = new Vector3 (2 * heatpower, 0.1f, 0.1f);
 		bar.transform.localPosition = new Vector3 (heatpower - 1, 1.3f, 0);
 
