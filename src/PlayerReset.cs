@@ -76,7 +76,7 @@ public class PlayerReset : MonoBehaviour {
 				healthBarRenderer.enabled = false;
 				collider.enabled = false;
 				dodge.enabled = false;
-				GameObject fire = Instantiate(Resources.Load("Deathfire", typeof(GameObject)), transform.position, Quaternion.identity) as GameObject;
+				Instantiate(Resources.Load("Deathfire", typeof(GameObject)), transform.position, Quaternion.identity);
 				
 				// The respawn happens two seconds later.
 				spawnTimer = 2f;
