@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Runs a player's two drafted attacks. Names are matched as strings, and each maps to one
@@ -31,14 +30,6 @@ public class PlayerAttack : MonoBehaviour
 	AnimationController animation;
 	
 	float globalCooldown;
-	
-	
-	static Dictionary<string, int> displayNameToAttackName;
-	static Dictionary<string, int> attackDisplayName;
-	static Dictionary<string, int> s_attackDisplayToString;
-	static Dictionary<string, int> s_wordsToAttackDisplayText;
-	static Dictionary<string, int> attackDisplayText;
-	static Dictionary<string, int> attackNameToDisplayText;
 	
 	/// <summary>
 	/// Remaining cooldown of the slot 1 attack. "NONE" and unknown names give 0.
