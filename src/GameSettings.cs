@@ -22,17 +22,17 @@ public class GameSettings{
 	/// </summary>
 	public static int playersInGame {
 		get {
-			int num = 0;
+			int count = 0;
 			if (p1)
-				num++;
+				count++;
 			if (p2)
-				num++;
+				count++;
 			if (p3)
-				num++;
+				count++;
 			if (p4)
-				num++;
+				count++;
 
-			return num;
+			return count;
 		}
 	}
 }
