@@ -52,7 +52,7 @@ public class CompassShot : Attack {
 	}
 	
 	
-	public void Fire(Vector2 direction, Vector3 position, Direction direction2){
+	public void Fire(Vector2 direction, Vector3 position, Direction compassDirection){
 		GameObject clone = Instantiate(Resources.Load(prefabName, typeof(GameObject)), position, Quaternion.identity) as GameObject;
 		clone.GetComponent<LinearMotionController>().velocity = direction* speed;
 		clone.GetComponent<DeathOverTimeController>().timeRemaining = duration;
@@ -62,7 +62,7 @@ public class CompassShot : Attack {
 		clone.GetComponent<DamageOnHitBehavior>().ignoreByObject.Add(this.collider);
 		clone.GetComponent<CompassShotBehavior>().ignoreByObject.Add(this.collider);
 		clone.GetComponent<CompassShotBehavior> ().host = this;
-		clone.GetComponent<CompassShotBehavior> ().direction = direction2;
+		clone.GetComponent<CompassShotBehavior> ().direction = compassDirection;
 		clone.GetComponent<MissileHost> ().host = GetComponent<PlayerName> ().number;
 
 		base.Fire (direction, position);
