@@ -18,7 +18,6 @@ public class DraftMove{
         this.displayName = displayName;
         displayString = description;
         techName = name;
-        displayString = description;
         // The as cast gives null if the path is missing or the asset is not a Texture2D.
         this.icon = Resources.Load(icon) as Texture2D;
         splash = Resources.Load(art) as Texture2D;
